@@ -47,6 +47,12 @@ public class MenuMessage : MonoBehaviour {
 		}
 	}
 
+	public void Stop() {
+		transform.GetComponent<AudioSource>().Stop();
+		Label.text = string.Empty;
+		gameObject.SetActive(false);
+	}
+
 	public void DisplayMessage (string messageText, float duration) {
 		gameObject.SetActive(true);
 		lastTime = Time.realtimeSinceStartup;

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Aircraft : MonoBehaviour {
+	public int Stato;
+	public float Velocita;
+	public float Flaps;
+}
