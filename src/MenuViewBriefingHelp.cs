@@ -18,14 +18,14 @@ public class MenuViewBriefingHelp : MonoBehaviour {
 
 		// A name such as "a+b" turns on every briefing panel whose object name matches one of the
 		// parts.
-		var lanes = help.name.Split('+');
-		foreach (var lane in lanes) {
-			Debug.Log("BRIEF:" + lane);
+		var panelNames = help.name.Split('+');
+		foreach (var panelName in panelNames) {
+			Debug.Log("BRIEF:" + panelName);
 			foreach (var item in briefings) {
-				if (item.name.Equals(lane))
+				if (item.name.Equals(panelName))
 					item.SetActive(true);
 			}
-			if (lane.Equals("generic")) {
+			if (panelName.Equals("generic")) {
 				genericLabel.setText(Localization.Get(help.parameter).ToUpper(), true);
 			}
 		}
