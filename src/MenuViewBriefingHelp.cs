@@ -43,10 +43,10 @@ public class MenuViewBriefingHelp : MonoBehaviour {
 			go.transform.parent = ControlContainer.transform;
 
 			var components = new List<Component>();
-			foreach (var i in go.GetComponentsInChildren<Component>()) {
+			foreach (var component in go.GetComponentsInChildren<Component>()) {
 				// Everything except transforms and widgets is removed so the copy only draws and
 				// cannot react to input.
-				if (i as Transform == null && i as UIWidget == null) components.Add(i);
+				if (component as Transform == null && component as UIWidget == null) components.Add(component);
 			}
 			for (int i = 0; i < components.Count; i++) {
 				GameObject.Destroy(components[i]);
@@ -71,8 +71,8 @@ public class MenuViewBriefingHelp : MonoBehaviour {
 		var destroy = new List<GameObject>();
 		// Children are collected first and destroyed afterwards instead of while iterating the
 		// transform.
-		foreach (Transform i in ControlContainer.transform) {
-			destroy.Add(i.gameObject);
+		foreach (Transform child in ControlContainer.transform) {
+			destroy.Add(child.gameObject);
 		}
 		for (int i = 0; i < destroy.Count; i++) {
 			GameObject.Destroy(destroy[i]);
